@@ -1,0 +1,16 @@
+using torneTec.SystemDesk.Core.Messages;
+
+namespace torneTec.SystemDesk.Plugins.BasicSw.CanIfPlugin.Messages
+{
+	public class EcuCConfigurationOutdatedErrorMessage : ErrorMessage	{
+		public EcuCConfigurationOutdatedErrorMessage()
+		{
+			ModuleName = "CanIfPlugin";
+			MainModuleNumber = 103;
+			SubModuleNumber = 160;
+			DialogFormat = torneTec.SystemDesk.Core.DialogFormat.Plain;
+			MessageCode = 1003;
+		}
+	}
+
+}
