@@ -69,6 +69,11 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.CanIfPlugin.torneTec_Sim_3_2_1.Can
         /// This value corresponds with the tag 'FULL_CAN'.
         /// </summary>
         FULL_CAN = 1,
+        
+        /// <summary>
+        /// This value corresponds with the tag 'RANGE'.
+        /// </summary>
+        RANGE = 2,
     }
     
     /// <summary>
