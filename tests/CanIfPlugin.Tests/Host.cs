@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.Linq;
 using CanIfHost;
 using torneTec.SystemDesk.Core;
@@ -56,14 +57,18 @@ namespace CanIfPlugin.Tests
         /// </summary>
         public EcuConfigurationContainer Container(string module, string definition, string name)
         {
-            return Ecu.Module(module).Container.SelectMany(c => c.SelfAndDescendants()).SingleOrDefault(
-                c => c.DefinitionReference.EndsWith("/" + definition) && c.Name == name);
+            return Containers(module, definition).SingleOrDefault(c => c.Name == name);
         }
 
         public string[] Names(string module, string definition)
         {
+            return Containers(module, definition).Select(c => c.Name).ToArray();
+        }
+
+        private IEnumerable<EcuConfigurationContainer> Containers(string module, string definition)
+        {
             return Ecu.Module(module).Container.SelectMany(c => c.SelfAndDescendants())
-                .Where(c => c.DefinitionReference.EndsWith("/" + definition)).Select(c => c.Name).ToArray();
+                .Where(c => c.DefinitionReference.EndsWith("/" + definition));
         }
 
         public static object Value(EcuConfigurationContainer container, string parameter)
