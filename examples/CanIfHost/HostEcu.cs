@@ -131,14 +131,13 @@ namespace CanIfHost
             }
             EntityExport.Export(ecuC, ecuCWrapper);
 
-            List<EcuConfigurationContainer> containers = ecuC.Container.SelectMany(c => c.SelfAndDescendants()).ToList();
             EcuConfiguration.IPduRoutingTable.IPduPathDictionary = new Dictionary<PduValue, List<IPduPath>>();
             foreach (KeyValuePair<PduValue, bool> pdu in sentPdus)
             {
                 ComStackModuleType upperModule = pdu.Key is DcmIPduValue ? ComStackModuleType.Dcm : ComStackModuleType.Com;
                 IPduPath path = new IPduPath
                 {
-                    GlobalPdu = containers.First(c => c.QualifiedName == globalPduNames[pdu.Key]),
+                    GlobalPdu = EcuConfiguration.FindContainer(globalPduNames[pdu.Key]),
                     SourceModule = pdu.Value ? upperModule : ComStackModuleType.None,
                     DestModules = pdu.Value ? ComStackModuleType.None : upperModule
                 };

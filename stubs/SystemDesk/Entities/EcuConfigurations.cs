@@ -26,6 +26,15 @@ namespace torneTec.SystemDesk.Entities.EcuConfigurations
         public List<ModuleConfiguration> Modules { get; } = new List<ModuleConfiguration>();
 
         public IPduRoutingTable IPduRoutingTable { get; } = new IPduRoutingTable();
+
+        /// <summary>
+        /// The container of any module configuration with the given reference path; null where there is none.
+        /// </summary>
+        public EcuConfigurationContainer FindContainer(string qualifiedName)
+        {
+            return Modules.SelectMany(m => m.Container).SelectMany(c => c.SelfAndDescendants())
+                .FirstOrDefault(c => c.QualifiedName == qualifiedName);
+        }
     }
 
     public class ModuleConfiguration : EntityValue

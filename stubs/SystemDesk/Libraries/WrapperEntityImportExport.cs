@@ -34,13 +34,11 @@ namespace torneTec.SystemDesk.Libraries.EcuConfigurationServices.WrapperEntityIm
             moduleConfiguration.Container.Clear();
             moduleConfiguration.Container.AddRange(Write(wrapper, definition, references).SubContainers);
 
-            List<EcuConfigurationContainer> containers = moduleConfiguration.EcuConfiguration.Modules
-                .SelectMany(m => m.Container).SelectMany(c => c.SelfAndDescendants()).ToList();
             foreach (ReferenceValue reference in references)
             {
                 reference.ValueReference = new ValueReference
                 {
-                    TargetObject = containers.FirstOrDefault(c => c.QualifiedName == reference.Value)
+                    TargetObject = moduleConfiguration.EcuConfiguration.FindContainer(reference.Value)
                 };
             }
             return EnumImportExportResult.Success;
