@@ -238,6 +238,7 @@ namespace CanIfPlugin.Tests
             Assert.Throws<CanIfPluginException>(() => twoPdus.Update());
             Message error = MessageForwarder.Messages.Single();
             Assert.IsType<OnlyOneIPduPerFrameAllowedErrorMessage>(error);
+            Assert.Equal(DialogFormat.Html, error.DialogFormat);
             Assert.Equal("Frame_One", error.Parameters.Single().Key);
 
             Host twoPaths = Host.WithTxAndRxPdu(out can0);

@@ -575,7 +575,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.CanIfPlugin.torneTec_Sim_3_2_1.Can
                               Selects the hardware receive objects by using the HRH range/list from CAN Driver configuration to define, for which HRH a software filtering has to be performed at during receive processing.
 
                               True: Software filtering is enabled
-                              False: Software filtering is enabled
+                              False: Software filtering is disabled
                             ")]
         bool CanIfSoftwareFilterHrh {
             get;

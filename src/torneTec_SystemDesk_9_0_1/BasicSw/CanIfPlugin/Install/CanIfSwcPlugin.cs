@@ -16,7 +16,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.CanIfPlugin.Internal
 		#region Developer methods
 
 		#region Plugin Access Method
-		[Description("Usage: RunBswPluginWithArgs(\"Update CanIf Component\"" )]
+		[Description("Usage: RunBswPluginWithArgs(\"Update CanIf Component\")")]
 		public static void UpdateCanIfComponent(ModuleConfiguration canIfConfiguration)
 		{
 			MessageWrapper messageWrapper = new MessageWrapper(false);

@@ -10,7 +10,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.CanIfPlugin.Messages
 			ModuleName = "CanIfPlugin";
 			MainModuleNumber = 103;
 			SubModuleNumber = 160;
-			DialogFormat = torneTec.SystemDesk.Core.DialogFormat.Plain;
+			DialogFormat = torneTec.SystemDesk.Core.DialogFormat.Html;
 			MessageCode = 1002;
 			string frameEncoded = MessageForwarder.EncodeParameterLinkInfo("entity", frame);
 			AddParameter(frame.Name, frameEncoded);
