@@ -283,7 +283,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.CanIfPlugin.Internal
                             throw new CanIfPluginException("Number of IPDU paths > 1 for TX IPDU.");
                         }
 
-                        cfgTxPduConfig.PduIdRef = (string)pduPathList[0].GlobalPdu.QualifiedName;
+                        cfgTxPduConfig.PduIdRef = pduPathList[0].GlobalPdu.QualifiedName;
                         pduPathList[0].Direction |= IPduDirectionType.TransmitOnly;
                         pduPathList[0].DestModules |= ComStackModuleType.CanIf;
 
@@ -392,7 +392,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.CanIfPlugin.Internal
                         IPduPath ipduPath = pduPathList.FirstOrDefault();
                         if (ipduPath != null)
                         {
-                            cfgRxPduConfig.PduIdRef = (string)ipduPath.GlobalPdu.QualifiedName;
+                            cfgRxPduConfig.PduIdRef = ipduPath.GlobalPdu.QualifiedName;
                             ipduPath.Direction |= IPduDirectionType.ReceiveOnly;
                             ipduPath.SourceModule = ComStackModuleType.CanIf;
 
@@ -419,7 +419,7 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.CanIfPlugin.Internal
             {
                 if (rxPduConfig.CanIfCanRxPduHrhRef.Count >= 1)
                 {
-                    string hrhReference = (string)rxPduConfig.CanIfCanRxPduHrhRef[0];
+                    string hrhReference = rxPduConfig.CanIfCanRxPduHrhRef[0];
                     long rxLowerCanId;
                     long rxUpperCanId;
                     if (rxLowerCanIdDictionary.TryGetValue(hrhReference, out rxLowerCanId)
@@ -595,11 +595,9 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.CanIfPlugin.Internal
                     {
                         foreach (var kvp in txPduList)
                         {
-                            // copy for Access To Modified Closure
-                            var tmp = kvp;
                             EcuConfigurationContainer pduConfig = initConfigContainer.SubContainers.FirstOrDefault(
                             c => c.DefinitionReference.EndsWith("CanIfTxPduConfig", StringComparison.InvariantCulture)
-                            && c.Name.Equals(tmp.Key.GetName()));
+                            && c.Name.Equals(kvp.Key.GetName()));
                             if (pduConfig != null)
                             {
                                 kvp.Value.AddDestinationIPdu(pduConfig);
@@ -608,12 +606,9 @@ namespace torneTec.SystemDesk.Plugins.BasicSw.CanIfPlugin.Internal
 
                         foreach (var kvp in rxPduList)
                         {
-                            // copy for Access To Modified Closure
-                            var tmp = kvp;
-
                             EcuConfigurationContainer pduConfig = initConfigContainer.SubContainers.FirstOrDefault(
                             c => c.DefinitionReference.EndsWith("CanIfRxPduConfig", StringComparison.InvariantCulture)
-                            && c.Name.Equals(tmp.Key.GetName()));
+                            && c.Name.Equals(kvp.Key.GetName()));
                             if (pduConfig != null)
                             {
                                 kvp.Value.SourceIPdu = pduConfig;
